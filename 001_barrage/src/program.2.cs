@@ -67,6 +67,15 @@ namespace barrage
         /// </summary>
         private bool isFirst = true;
 
+        /// <summary>
+        /// The first argument is the font size (12, 14, 16 or 18); 14 when none is given.
+        /// </summary>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.Run(new mainForm(args.Length > 0 ? int.Parse(args[0]) : 14));
+        }
+
         public mainForm(int fontSize)
         {
             InitializeComponent();

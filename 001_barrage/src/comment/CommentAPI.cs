@@ -1,6 +1,6 @@
 using barrage.utils;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using System.Collections.Generic;
 using System.Net;
 

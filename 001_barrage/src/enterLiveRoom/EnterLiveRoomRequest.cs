@@ -40,7 +40,7 @@ namespace barrage.enterLiveRoom
                 }
                 paramStr += pair.Key + "=" + item;
             }
-            string sig = utils.RRMD5Helper.getSigMD5(paramStr, model.LoginUserInfo.user_secret_key);
+            string sig = renrensign.FenteVanSign.getSig(paramStr, model.LoginUserInfo.user_secret_key);
             d.Add("sig", sig);
             return d;
         }

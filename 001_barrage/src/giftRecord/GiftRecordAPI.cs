@@ -1,6 +1,6 @@
 using System;
 using RestSharp;
-using RestSharp.Deserializers;
+using RestSharp.Serialization.Json;
 using barrage.utils;
 
 namespace barrage.giftRecord

@@ -47,7 +47,7 @@ namespace barrage.liveRoomCondition
                 mdString += (param.Key + "=" + val);
             }
 
-            string signature = RRMD5Helper.getSigMD5(mdString, LoginUserInfo.user_secret_key);
+            string signature = renrensign.FenteVanSign.getSig(mdString, LoginUserInfo.user_secret_key);
 
             // sig is added after hashing, so it is not part of the signed string.
             list.Add("sig", signature);
