@@ -51,19 +51,26 @@ namespace barrage.utils
         [DllImport("User32.dll")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref PARAFORMAT2 lParam);
 
+        // Windows, where the RichEdit control draws the box; elsewhere Mono's RichTextBox does.
+        private static readonly bool hasUser32 = Environment.OSVersion.Platform == PlatformID.Win32NT;
+
         private Font nextFont;
         private Color nextColor;
         // What SelectedText inserted since the box was last empty: text, font and colour.
         private readonly List<Tuple<string, Font, Color>> runs = new List<Tuple<string, Font, Color>>();
         private bool insertedHidden;
 
+        /// <summary>
+        /// Under Mono it is only kept for the next SelectedText: set at the caret, Mono leaves an
+        /// empty run there that its line wrapping later trips over.
+        /// </summary>
         public new Font SelectionFont
         {
             get => base.SelectionFont;
             set
             {
                 nextFont = value;
-                base.SelectionFont = value;
+                if (hasUser32) base.SelectionFont = value;
             }
         }
 
@@ -73,7 +80,7 @@ namespace barrage.utils
             set
             {
                 nextColor = value;
-                base.SelectionColor = value;
+                if (hasUser32) base.SelectionColor = value;
             }
         }
 
@@ -82,6 +89,12 @@ namespace barrage.utils
             get => base.SelectedText;
             set
             {
+                if (hasUser32)
+                {
+                    base.SelectedText = value;
+                    return;
+                }
+
                 // Mono keeps no fonts or colours for text inserted before the handle exists.
                 if (!IsHandleCreated) CreateHandle();
                 var start = SelectionStart;
@@ -127,7 +140,7 @@ namespace barrage.utils
         /// </summary>
         public void setLineHeight(int twips)
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
+            if (!hasUser32) return;
             var format = new PARAFORMAT2();
             format.cbSize = Marshal.SizeOf(format);
             format.dwMask = PFM_LINESPACING;
