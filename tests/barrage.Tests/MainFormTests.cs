@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -14,6 +15,18 @@ namespace barrage.Tests
 {
     public class MainFormTests
     {
+        [Fact]
+        public void BadgesLoadInTheSizesOfTheirTables()
+        {
+            UIResource.setFontSize(15);
+            Assert.Equal(new Size(36, 20), UIResource.getLevelLogo(55).Size);
+            Assert.Equal(new Size(20, 20), UIResource.getVIP().Size);
+            Assert.Equal(new Size(20, 20), UIResource.getGuard().Size);
+            Assert.Equal(new Size(20, 20), UIResource.getNobileLevelLogo(5).Size);
+            Assert.Null(UIResource.getNobileLevelLogo(6));
+            UIResource.setFontSize(11);
+        }
+
         [Fact]
         public void OpensWithTheStoredRoomAndSavesOnClose()
         {
