@@ -21,8 +21,8 @@ namespace barrage.comment
                         // The bits mainForm.addComment reads: 1 guard, 2 vip, 4 nobility.
                         var flag = 0;
                         if (item.isGuard) flag |= 1;
-                        if (item.liveVipInfoResponse?.liveVipState > 0) flag |= 2;
-                        var nobileLevel = item.planetNobilityUserInfo?.level ?? 0;
+                        if (item.liveVipInfoResponse.liveVipState > 0) flag |= 2;
+                        var nobileLevel = item.planetNobilityUserInfo.level;
                         if (nobileLevel > 0) flag |= 4;
                         AppData.addCommentMsg(item.time, item.userId, item.userName, item.id, item.content,
                             item.userStarLevelInfoMessage.level, nobileLevel, flag);
