@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -325,6 +326,8 @@ namespace barrage
             commentTextBox.SelectedText = comment + "\n";
         }
 
+        private static readonly Font spaceFont = new Font("微软雅黑", 2);
+
         private void addSpace(AlphaRichTextBox alphaRichTextBox, int size)
         {
             // Sizes below 4, zero and negatives add nothing. Otherwise size - 3 spaces are added
@@ -334,7 +337,7 @@ namespace barrage
             {
                 for (var i = 0; i < size - 3; i++)
                     max += " ";
-                alphaRichTextBox.SelectionFont = new Font("微软雅黑", 2);
+                alphaRichTextBox.SelectionFont = spaceFont;
                 alphaRichTextBox.SelectionColor = Color.FromArgb(123, 123, 123);
                 alphaRichTextBox.SelectedText = max;
             }
@@ -416,11 +419,22 @@ namespace barrage
         /// <summary>
         /// Enter and comment messages go to the comment pane, and every other type goes to the gift
         /// pane. The caret is moved to the end before appending, so new text lands after the old.
-        /// It is moved again afterwards to scroll to the newest line.
+        /// It is moved again afterwards to scroll to the newest line. Badges are pasted through the
+        /// clipboard, so what the user had copied is put back once they are drawn.
         /// </summary>
         private void updateUI()
         {
             var allData = AppData.getAllData();
+            IDataObject copied = null;
+            try
+            {
+                if (allData.Count > 0)
+                    copied = Clipboard.GetDataObject();
+            }
+            catch (SerializationException)
+            {
+                // Mono cannot read back an X owner that answers every format; its data is then lost.
+            }
             foreach (var rrMessage in allData)
                 if (rrMessage.msgType == MSGTYPE.ENTER)
                 {
@@ -448,6 +462,8 @@ namespace barrage
                     giftTextBox.Select(giftTextBox.TextLength, 0);
                     giftTextBox.ScrollToCaret();
                 }
+            if (copied != null)
+                Clipboard.SetDataObject(copied, true);
         }
 
         private void updateUITimer_Tick(object sender, EventArgs e)

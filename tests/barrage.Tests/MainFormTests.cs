@@ -47,14 +47,16 @@ namespace barrage.Tests
             // No live API answers here.
             FenteVanApi.ApiUrl = "http://127.0.0.1:9/";
 
-            string comments = null, gifts = null;
+            string comments = null, gifts = null, copied = null;
             var ui = new Thread(() =>
             {
+                Clipboard.SetText("copied by the user");
                 var form = new mainForm(14);
                 form.Show();
                 Application.DoEvents();
                 comments = form.Controls["commentTextBox"].Text;
                 gifts = form.Controls["giftTextBox"].Text;
+                copied = Clipboard.GetText();
                 AppData.addCommentMsg(9000, 11, "ann", 22, "new", 3, 0, 0);
                 AppData.getAllData();
                 form.Close();
@@ -66,6 +68,7 @@ namespace barrage.Tests
             Assert.Contains("ann", comments);
             Assert.Contains("stored hi", comments);
             Assert.Contains("bob送了rose×5", gifts);
+            Assert.Equal("copied by the user", copied);
             Assert.Equal(new[] {"stored hi", "rose", "new"},
                 RRMessageService.GetAllMessage(7).Select(m => m.objectDescription));
         }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using barrage.comment;
 using barrage.data;
 using barrage.enterLiveRoom;
@@ -136,6 +137,28 @@ namespace barrage.Tests
 
             Assert.Empty(AppData.getAllData());
             Assert.False(LoginUserInfo.bGetComment);
+        }
+
+        [Fact]
+        public void ArrivalsQueuedWhileTheDisplayDrainsAreAllKept()
+        {
+            // A room that has run for a while: each arrival check walks every message shown so far.
+            AppData.initData(Enumerable.Repeat(new RRMessage(), 50000).ToList());
+            AppData.getAllData();
+            var poller = Task.Run(() =>
+            {
+                for (var id = 1; id <= 200; id++)
+                    AppData.addEnterMsg(id, id, "user", 1);
+            });
+            var shown = 0;
+            while (!poller.IsCompleted)
+            {
+                shown += AppData.getAllData().Count;
+                Thread.Sleep(1);
+            }
+            poller.Wait();
+
+            Assert.Equal(200, shown + AppData.getAllData().Count);
         }
 
         [Fact]

@@ -73,8 +73,8 @@ namespace barrage.data
         }
 
         /// <summary>
-        /// At most one arrival per user is kept, but only appAllData is checked without the lock,
-        /// so a second arrival queued before the next drain is still added.
+        /// At most one arrival per user is kept, but only appAllData is checked, so a second
+        /// arrival queued before the next drain is still added.
         /// </summary>
         public static void addEnterMsg(long when, long userId, string userName, int userLevel)
         {
@@ -122,10 +122,13 @@ namespace barrage.data
 
         public static bool containEnterMsg(long userId)
         {
-            foreach (RRMessage m in appAllData)
+            lock (obj)
             {
-                if (m.userId == userId)
-                    return true;
+                foreach (RRMessage m in appAllData)
+                {
+                    if (m.msgType == MSGTYPE.ENTER && m.userId == userId)
+                        return true;
+                }
             }
             return false;
         }

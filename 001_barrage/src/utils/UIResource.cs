@@ -180,6 +180,8 @@ namespace barrage.utils {
             // The scaled copy is a separate Bitmap, so the graphics and the source image can be
             // released here.
             g.Dispose();
+            drawFont.Dispose();
+            drawBrush.Dispose();
             bitmap.Dispose();
 
             return bitmapscale;
