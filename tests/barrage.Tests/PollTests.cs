@@ -140,7 +140,7 @@ namespace barrage.Tests
         }
 
         [Fact]
-        public void ArrivalsQueuedWhileTheDisplayDrainsAreAllKept()
+        public async Task ArrivalsQueuedWhileTheDisplayDrainsAreAllKept()
         {
             // A room that has run for a while: each arrival check walks every message shown so far.
             AppData.initData(Enumerable.Repeat(new RRMessage(), 50000).ToList());
@@ -156,7 +156,7 @@ namespace barrage.Tests
                 shown += AppData.getAllData().Count;
                 Thread.Sleep(1);
             }
-            poller.Wait();
+            await poller;
 
             Assert.Equal(200, shown + AppData.getAllData().Count);
         }
