@@ -338,7 +338,7 @@ namespace barrage
                 for (var i = 0; i < size - 3; i++)
                     max += " ";
                 alphaRichTextBox.SelectionFont = spaceFont;
-                alphaRichTextBox.SelectionColor = Color.FromArgb(123, 123, 123);
+                alphaRichTextBox.SelectionColor = UIResource.timeColor;
                 alphaRichTextBox.SelectedText = max;
             }
         }
@@ -354,7 +354,7 @@ namespace barrage
                 giftTextBox.Paste(format);
             addSpace(giftTextBox, 10);
             //user
-            giftTextBox.SelectionColor = Color.FromArgb(254, 215, 49);
+            giftTextBox.SelectionColor = UIResource.commentNameColor;
             giftTextBox.SelectionFont = UIResource.showFontStyle;
             giftTextBox.SelectedText = name;
             //送了
