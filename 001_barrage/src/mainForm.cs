@@ -332,14 +332,14 @@ namespace barrage
         {
             // Sizes below 4, zero and negatives add nothing. Otherwise size - 3 spaces are added
             // in a 2-point font, so 10 gives 7 spaces.
-            var max = "";
+            var spaces = "";
             if (size >= 4)
             {
                 for (var i = 0; i < size - 3; i++)
-                    max += " ";
+                    spaces += " ";
                 alphaRichTextBox.SelectionFont = spaceFont;
                 alphaRichTextBox.SelectionColor = UIResource.timeColor;
-                alphaRichTextBox.SelectedText = max;
+                alphaRichTextBox.SelectedText = spaces;
             }
         }
 

@@ -14,16 +14,16 @@ namespace barrage.utils
 
         public static string getMD5(string myString)
         {
-            MD5 mD = new MD5CryptoServiceProvider();
+            MD5 md5 = new MD5CryptoServiceProvider();
             // Hashes the UTF-8 bytes, so non-ASCII input gives the UTF-8 digest.
             byte[] bytes = Encoding.UTF8.GetBytes(myString);
-            byte[] array = mD.ComputeHash(bytes);
+            byte[] hash = md5.ComputeHash(bytes);
             string text = null;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < hash.Length; i++)
             {
                 // x2 writes two lowercase hex digits per byte, so the 16-byte digest always
                 // becomes 32 characters.
-                text += array[i].ToString("x2");
+                text += hash[i].ToString("x2");
             }
             return text;
         }
@@ -32,15 +32,15 @@ namespace barrage.utils
         {
             // The key is appended with no separator, e.g. "a=1" with key "k" hashes "a=1k".
             string text = myString + secret_key;
-            MD5 mD = new MD5CryptoServiceProvider();
+            MD5 md5 = new MD5CryptoServiceProvider();
             byte[] bytes = Encoding.UTF8.GetBytes(text);
-            byte[] array = mD.ComputeHash(bytes);
-            string text2 = null;
-            for (int i = 0; i < array.Length; i++)
+            byte[] hash = md5.ComputeHash(bytes);
+            string result = null;
+            for (int i = 0; i < hash.Length; i++)
             {
-                text2 += array[i].ToString("x2");
+                result += hash[i].ToString("x2");
             }
-            return text2;
+            return result;
         }
     }
 }
