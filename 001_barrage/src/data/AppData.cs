@@ -9,7 +9,7 @@ namespace barrage.data
     /// </summary>
     public class AppData
     {
-        private static object obj=new object();
+        private static object dataLock=new object();
 
         public static List<RRMessage> appAllData = new List<RRMessage>();
 
@@ -22,7 +22,7 @@ namespace barrage.data
         public static List<RRMessage> getAllData()
         {
             List<RRMessage> newData = new List<RRMessage>();
-            lock (obj)
+            lock (dataLock)
             {
                 foreach (RRMessage d in appNewData)
                 {
@@ -36,7 +36,7 @@ namespace barrage.data
 
         public static void initData(List<RRMessage> l)
         {
-            lock (obj)
+            lock (dataLock)
             {
                 foreach (RRMessage m in l)
                 {
@@ -65,7 +65,7 @@ namespace barrage.data
             m.user_level = userLevel;
             m.user_flag = userFlag;
             m.nobile_level = nobileLevel;
-            lock (obj)
+            lock (dataLock)
             {
                 appNewData.Add(m);
                 
@@ -89,7 +89,7 @@ namespace barrage.data
             m.userName = userName;
             m.createTime = when;
             m.user_level = userLevel;
-            lock (obj)
+            lock (dataLock)
             {
                 appNewData.Add(m);
             }
@@ -114,7 +114,7 @@ namespace barrage.data
             m.createTime = when;
             m.count = count;
             m.user_level = userLevel;
-            lock (obj)
+            lock (dataLock)
             {
                 appNewData.Add(m);
             }
@@ -122,7 +122,7 @@ namespace barrage.data
 
         public static bool containEnterMsg(long userId)
         {
-            lock (obj)
+            lock (dataLock)
             {
                 foreach (RRMessage m in appAllData)
                 {
@@ -138,18 +138,15 @@ namespace barrage.data
         /// </summary>
         public static bool containItem(long id)
         {
-            RRMessage m;
-            lock (obj)
+            lock (dataLock)
             {
-                foreach (RRMessage m0 in appAllData)
+                foreach (RRMessage m in appAllData)
                 {
-                    m = m0;
                     if (m.objectId == id)
                         return true;
                 }
-                foreach (RRMessage m2 in appNewData)
+                foreach (RRMessage m in appNewData)
                 {
-                    m = m2;
                     if (m.objectId == id)
                         return true;
                 }
@@ -163,7 +160,7 @@ namespace barrage.data
         /// </summary>
         public static void Reset()
         {
-            lock (obj)
+            lock (dataLock)
             {
                 appNewData.Clear();
                 appAllData.Clear();
