@@ -26,8 +26,7 @@ namespace barrage.giftRecord
             // Lets a text/plain body be parsed as JSON. The response is returned without a status
             // check.
             client.AddHandler("text/plain", new JsonDeserializer());
-            IRestResponse<GiftRecordResponse> resp = client.Execute<GiftRecordResponse>(req);
-            return resp;
+            return client.Execute<GiftRecordResponse>(req);
         }
     }
 }
